@@ -1,0 +1,154 @@
+using UnityEngine;
+
+/// <summary>
+/// Pickup that starts the block breaker on both the game manager and the player, then awards score
+/// scaled by difficulty.
+/// </summary>
+public class PowerUpBlockBreaker : MonoBehaviour
+{
+    public GameObject PickupExplosion;
+    public int scorevalue;
+    PlayerController playerController;
+    GameManager gameController;
+    Rigidbody rb;
+
+    void Start()
+    {
+        rb = GetComponent<Rigidbody>();
+
+        GameObject PlayerControllerObject = GameObject.FindWithTag("Player");
+        if (PlayerControllerObject != null)
+        {
+            playerController = PlayerControllerObject.GetComponent<PlayerController>();
+        }
+        if (playerController == null)
+        {
+            Debug.Log("Cannot find 'player Controller' script");
+        }
+
+        GameObject gameControllerObject = GameObject.FindWithTag("GameController");
+        if (gameControllerObject != null)
+        {
+            gameController = gameControllerObject.GetComponent<GameManager>();
+        }
+        if (gameController == null)
+        {
+            Debug.Log("Cannot find 'Game Controller' script");
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+
+        if (other.tag == "Player")
+        {
+            gameObject.SetActive(false);
+            // Abilities activate before scoring here, the reverse of the other pickups.
+            gameController.BlockBreakerActivate();
+            playerController.BlockBreakerActivated();
+
+            // Cumulative bonus: scorevalue grows by 5 to 30 on each trigger pickup; above 30
+            // nothing is added.
+            if (gameController.DifficultyLevel <= 5)
+            {
+                scorevalue += 5;
+                Debug.Log("score is 30 level under 5");
+            }
+            else if (gameController.DifficultyLevel <= 10)
+            {
+                scorevalue += 10;
+                Debug.Log("score is 50 level = 7");
+            }
+            else if (gameController.DifficultyLevel <= 15)
+            {
+                scorevalue += 15;
+                Debug.Log("score is 80 level over 15");
+            }
+            else if (gameController.DifficultyLevel <= 20)
+            {
+                scorevalue += 20;
+                Debug.Log("score is 80 level over 15");
+            }
+            else if (gameController.DifficultyLevel <= 25)
+            {
+                scorevalue += 25;
+                Debug.Log("score is 80 level over 15");
+            }
+            else if (gameController.DifficultyLevel <= 30)
+            {
+                scorevalue += 30;
+                Debug.Log("score is 80 level over 15");
+            }
+
+            gameController.AddScore(scorevalue);
+
+
+            Debug.Log("blockbreakerpowerup Activated");
+
+        }
+
+        if (other.tag == "Block")
+        {
+            gameObject.SetActive(false);
+
+            Debug.Log("power up hit block - turned off");
+        }
+
+
+        if (other.tag == "UltimateCurrency")
+        {
+            other.gameObject.SetActive(false);
+
+            Debug.Log("power up hit ultiate gwap");
+        }
+    }
+
+    /// <summary>
+    /// Collision pickup sets fixed values of 30, 50 or 80 instead of adding a bonus.
+    /// </summary>
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+        if (coll.gameObject.tag == "Block")
+        {
+            gameObject.SetActive(false);
+
+            Debug.Log("Hit Block gone");
+        }
+
+        if (coll.gameObject.tag == "Player")
+        {
+           
+
+            gameObject.SetActive(false);
+            gameController.BlockBreakerActivate();
+            playerController.BlockBreakerActivated();
+
+            // Levels 5, 6 and 8 to 15 match no branch, so the last scorevalue is reused.
+            if (gameController.DifficultyLevel < 5)
+            {
+                scorevalue = 30;
+                Debug.Log("score is 30 level under 5");
+            }
+            if (gameController.DifficultyLevel == 7)
+            {
+                scorevalue = 50;
+                Debug.Log("score is 50 level = 7");
+            }
+            if (gameController.DifficultyLevel > 15)
+            {
+                scorevalue = 80;
+                Debug.Log("score is 80 level over 15");
+            }
+
+
+            gameController.AddScore(scorevalue);
+
+           
+
+            Debug.Log("shootmepowerup Activated");
+        }
+        
+
+    }
+
+}
