@@ -7,44 +7,12 @@ using UnityEngine.UI;
 /// and selection are saved as two key families that differ only by case: "iconN" means owned and
 /// "IconN" means currently worn.
 /// </summary>
-public class Shop : MonoBehaviour {
-
-    public PlayerController _playerController;
-    public GameManager _gamemanager;
-
-    /// <summary>
-    /// Active icon number saved under "ActivePlayer". 0 means the default look, and 18 is written
-    /// when icon 18 is worn.
-    /// </summary>
-    public float PlayerIconAmount = 0f;
-    public int[] PLayerIconPrice;
-    public Text[] PLayerIconText;
-    public Text[] IconPricestext;
-    public GameObject[] IconMoney;
-
-    public float Icon1, Icon2, Icon3, Icon4, Icon5, Icon6, Icon7, Icon8, Icon9, Icon10, Icon11, Icon12, Icon13, Icon14, Icon15, Icon16, Icon17, Icon18;
-    /// <summary>
-    /// _IconN mirrors the "IconN" keys and marks the one icon being worn. At most one should be
-    /// true after a buy or a reset to the default look.
-    /// </summary>
-    public bool _Icon1, _Icon2, _Icon3, _Icon4, _Icon5, _Icon6, _Icon7, _Icon8, _Icon9, _Icon10, _Icon11, _Icon12, _Icon13, _Icon14, _Icon15, _Icon16, _Icon17, _Icon18;
-    /// <summary>
-    /// _iconN mirrors the "iconN" keys and marks icons the player owns. Once set by a purchase,
-    /// nothing here sets it back to false.
-    /// </summary>
-    public bool _icon1, _icon2, _icon3, _icon4, _icon5, _icon6, _icon7, _icon8, _icon9, _icon10, _icon11, _icon12, _icon13, _icon14, _icon15, _icon16, _icon17, _icon18;
+public partial class Shop : MonoBehaviour {
 
     public float MiniMeupgrades = 1f;
     public float BigMeupgrades = 1f;
     public float GunMeupgrades = 1f;
     public float BlockBreakupgrades = 1f;
-
-    public bool mainplayerisactive;
-
-
-    public Outline[] outlines;
-    public Shadow[] shadows;
-    public GameObject[] IconBlackBG, IconColourBG;
 
     /// <summary>
     /// Button handler for slot 18. If the icon is already owned it is only equipped and nothing is

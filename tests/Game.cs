@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the program afresh in a scene, with empty prefs and its log in a temp folder.</summary>
+static class Game
+{
+    static readonly string folder = Directory.CreateTempSubdirectory("game-tests").FullName;
+    static readonly string prefs = Path.Combine(folder, "PlayerPrefs.txt");
+    public static readonly string Log = Path.Combine(folder, "Player.log");
+
+    static Game()
+    {
+        Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
+        Environment.SetEnvironmentVariable("PLAYERLOG", Log);
+    }
+
+    public static void Start(string scene)
+    {
+        File.Delete(prefs);
+        UnityEngine.Random.InitState(1);
+        Program.Start(scene);
+    }
+
+    /// <summary>Starts again in a scene, keeping what the last run saved.</summary>
+    public static void Restart(string scene)
+    {
+        Program.Quit();
+        Program.Start(scene);
+    }
+
+    public static void Run(params string[] commands)
+    {
+        foreach (var command in commands) Program.Run(command);
+    }
+
+    public static GameObject Object(string name) => Program.Find(name);
+
+    public static T Get<T>(string name) => Program.Find(name).GetComponent<T>();
+
+    public static GameManager Manager => Get<GameManager>("GameController");
+
+    public static PlayerController Player => Get<PlayerController>("Player");
+
+    public static string LogText()
+    {
+        UnityEngine.Debug.Flush();
+        using var stream = new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+        return new StreamReader(stream).ReadToEnd();
+    }
+}
