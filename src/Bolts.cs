@@ -27,13 +27,9 @@ public class Bolts : MonoBehaviour
         // a fixed speed whatever slows or turns it.
         GetComponent<Rigidbody2D>().velocity = transform.up * speed;
 
-        // Once the player's gun is off the collider is disabled and stays disabled, so the bolt
-        // can no longer score even if the gun comes back on.
-        if (!_playercontroller.GunOn)
-        {
-            BoltCollider.enabled = false;
-
-        }
+        // The collider is on only while the player's gun is on, so a pooled bolt fired again by a
+        // later gun power-up hits blocks.
+        BoltCollider.enabled = _playercontroller.GunOn;
 
     }
     void OnTriggerEnter2D(Collider2D other)

@@ -52,3 +52,17 @@ static class Game
         return new StreamReader(stream).ReadToEnd();
     }
 }
+
+static class Pools
+{
+    /// <summary>Pulls a pooled object and places it, as a spawner does.</summary>
+    public static GameObject Spawn(string pool, float x, float y)
+    {
+        GameObject obj = ObjectPoolManager.PullObject(pool);
+        obj.transform.position = new Vector3(x, y, 0);
+        return obj;
+    }
+
+    public static System.Collections.Generic.List<GameObject> Active(string name) =>
+        System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(Engine.Objects, g => g.name == name + "(Clone)" && g.activeInHierarchy));
+}
