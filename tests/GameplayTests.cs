@@ -158,4 +158,155 @@ public class GameplayTests
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(52, gm.Lockets);
     }
+
+    [Fact]
+    public void PowerUpsChangeThePlayerForTheirSecondsAndCancelEachOther()
+    {
+        Game.Start("Easy");
+        var gm = Game.Manager;
+        var pc = Game.Player;
+        var camera = Game.Object("Main Camera").transform;
+        Vector3 rest = camera.localPosition;
+        Pools.Spawn("Minime", 0, -3);
+        Game.Run("frames 2");
+        Assert.True(pc.MiniMe && pc.Powerupboarders[0].activeSelf && pc.MiniMeSprites[0].activeSelf);
+        Assert.False(pc.rend.enabled || pc.MainPlayer.enabled);
+        Assert.True(gm._SFX[0].isPlaying);
+        Assert.Equal(15, gm.score);
+        Assert.NotEqual(rest, camera.localPosition);
+        var icon = Game.Get<PowerUpIcons>("PowerUpIcons").PowerUpIcon[0];
+        Assert.True(icon.activeSelf);
+        Game.Run("frames 50");
+        Assert.InRange(Game.Get<UnityEngine.UI.Image>("MiniMeTimer").fillAmount, 0.6f, 0.7f);
+        Game.Run("frames 110");
+        Assert.False(pc.MiniMe || pc.MiniMeSprites[0].activeSelf || icon.activeSelf || pc.Powerupboarders[0].activeSelf);
+        Assert.True(pc.rend.enabled && pc.MainPlayer.enabled);
+
+        pc.BlockBreakerDestroy = true;
+        Pools.Spawn("Minime", 0, -3);
+        Game.Run("frames 2");
+        Pools.Spawn("Bigme", 0, -3);   // reaches the small look, a child with its own box
+        Game.Run("frames 2");
+        Assert.True(pc.BigMe && pc.BigMeSprites[0].activeSelf);
+        Assert.False(pc.MiniMe || pc.BlockBreakerDestroy);
+
+        Game.Start("MiniGwap3");
+        pc = Game.Player;
+        Pools.Spawn("Minime", 0, -3);
+        Game.Run("frames 2");
+        Assert.False(pc.MiniMe || pc.Powerupboarders[0].activeSelf || pc.MiniMeSprites[0].activeSelf);
+    }
+
+    [Fact]
+    public void BoltsFromTheGunBreakBlocksAndGoOnLocketsAgainAndAgain()
+    {
+        Game.Start("Easy");
+        var gm = Game.Manager;
+        var pc = Game.Player;
+        pc.GunOnSec = 0.5f;
+        var locket = Pools.Spawn("Lockets", 0, 3);
+        Pools.Spawn("Gunme", 0, -3);
+        Game.Run("frames 2");
+        Assert.True(pc.GunOn);
+        Assert.Single(Pools.Active("Bolts"));
+        Game.Run("frames 30");
+        Assert.True(locket.activeSelf);   // the first bolt went on the locket
+        Assert.Equal(0, gm.Lockets);
+        Assert.Equal(2, Engine.Objects.Count(g => g.name == "Bolts(Clone)"));
+        Game.Run("frames 150");   // the gun is off and its last bolt timed out
+        Assert.False(pc.GunOn);
+        locket.SetActive(false);
+
+        var block = Pools.Spawn("BlockLevel1", 0, 4);
+        pc.GunOnSec = 3f;
+        Pools.Spawn("Gunme", 0, -3);   // the same pooled bolts fire again
+        bool hitsShown = false;
+        for (int i = 0; i < 60 && block.activeSelf; i++)
+        {
+            Game.Run("frames 1");
+            hitsShown |= block.GetComponent<Block>().blockhit.text == "1" && block.GetComponent<Block>().BlockLivestext.activeSelf;
+            Assert.All(Pools.Active("Bolts"), bolt => Assert.True(bolt.GetComponent<Collider2D>().enabled));
+        }
+        Assert.True(hitsShown);
+        Assert.False(block.activeSelf);
+        Assert.Equal(1, gm.BlocksDestroyed);
+        Assert.NotEmpty(Pools.Active("BlockHit"));
+    }
+
+    [Fact]
+    public void BreakerBreaksBlocksUntilItsTimeEnds()
+    {
+        Game.Start("Easy");
+        var gm = Game.Manager;
+        var pc = Game.Player;
+        Pools.Spawn("Blockbreaker", 0, -3);
+        Game.Run("frames 2");
+        Assert.True(pc.BlockBreakerDestroy && gm.BlockBreaker && pc.BlockBreakSprites[0].activeSelf);
+        float before = gm.score;
+        var block = Pools.Spawn("BlockLevel1", 0, -3);
+        Game.Run("frames 2");
+        Assert.False(block.activeSelf);
+        Assert.False(gm.gameOver);
+        Assert.Equal(before + 10, gm.score);
+        Assert.NotEmpty(Pools.Active("BlockerBreakerExplosion"));
+        Assert.True(gm._SFX[3].isPlaying);
+
+        Game.Run("frames 150");
+        Assert.False(pc.BlockBreakerDestroy || gm.BlockBreaker);
+        Pools.Spawn("BlockLevel1", 0, -3);
+        Game.Run("frames 2");
+        Assert.True(gm.gameOver || gm.LifeMenu.activeSelf);
+    }
+
+    [Fact]
+    public void KillZonesSwitchOffWhatEntersAndAllButBlocksThatLeave()
+    {
+        Game.Start("Easy");
+        var block = Pools.Spawn("BlockLevel1", 0, -8);
+        var locket = Pools.Spawn("Lockets", 1.2f, -8);
+        Game.Run("frames 2");
+        Assert.False(block.activeSelf || locket.activeSelf);
+
+        var zone = Game.Get<Boundary>("Boundary");
+        zone.enabled = false;
+        block = Pools.Spawn("BlockLevel1", 0, -8);
+        locket = Pools.Spawn("Lockets", 1.2f, -8);
+        Game.Run("frames 2");
+        zone.enabled = true;
+        block.transform.position = new Vector3(0, 0, 0);
+        locket.transform.position = new Vector3(1.2f, 0, 0);
+        Game.Run("frames 1");
+        Assert.True(block.activeSelf);
+        Assert.False(locket.activeSelf);
+    }
+
+    [Fact]
+    public void SpaceKeyAndTuningCallsMoveSpeedAndSpawnTimes()
+    {
+        var gm = StartRun();
+        Game.Run("frames 2");
+        var block = Pools.Active("BlockLevel1")[0].GetComponent<Block>();
+        Game.Run("key space");
+        Assert.Equal(-0.025f, block.speed, 4);
+
+        var blocks = Game.Get<BlockSpawner>("BlockSpawner");
+        float next = blocks.timeToSpawn;
+        Game.Run("click BlockSpawner SpawnTimeIncrease");
+        Assert.Equal(next - 0.005f, blocks.timeToSpawn, 4);
+        gm.DifficultyLevel = 2;
+        Game.Run("click BlockSpawner SpawnTimeBetweenWavesIncrease");
+        Assert.Equal(3.45f, blocks.Timebetweenwaves);
+        var powerUps = Game.Get<PowerUpSpawner>("PowerUpSpawner");
+        next = powerUps.timeToSpawn;
+        float gap = powerUps.Timebetweenwaves;
+        Game.Run("click PowerUpSpawner PowerUpSpawnTimeIncrease", "click PowerUpSpawner PowerUpSpawnTimeBetweenWavesIncrease");
+        Assert.Equal(next - 0.05f, powerUps.timeToSpawn, 4);
+        Assert.Equal(gap - 0.05f, powerUps.Timebetweenwaves, 4);
+
+        var rig = Game.Get<CameraShake>("CameraRig");
+        rig.StartCoroutine(rig.Shake(0.1f, 0.5f));
+        Assert.NotEqual(Vector3.zero, rig.transform.localPosition);
+        Game.Run("frames 10");
+        Assert.Equal(Vector3.zero, rig.transform.localPosition);
+    }
 }
