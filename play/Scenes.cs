@@ -266,6 +266,8 @@ public static class Scenes
                 int count = Sizes.TryGetValue(field.Name, out int n) ? n : 4;
                 Array items = Array.CreateInstance(type.GetElementType(), count);
                 for (int i = 0; i < count; i++) items.SetValue(Placeholder(type.GetElementType(), field.Name + (i + 1)), i);
+                if (field.Name == "IconMoney" || field.Name == "IconBlackBG")   // shown for icons not bought
+                    foreach (GameObject item in items) item.SetActive(true);
                 field.SetValue(script, items);
             }
             else if (!type.IsArray)

@@ -14,8 +14,8 @@ public partial class Shop : MonoBehaviour
         }
         else
         {
-            // This only checks the first-tier price; higher tiers are checked again further down.
-            if (_gamemanager.Lockets < BlockbreakUpPrice[0])
+            // The balance must cover the price of the current level's step.
+            if (_gamemanager.Lockets < BlockbreakUpPrice[(int)BlockBreakupgrades - 1])
             {
 
                 Debug.Log("not enough to upgrade blockbreaker");
@@ -29,9 +29,8 @@ public partial class Shop : MonoBehaviour
             // The game manager is told about the new level as soon as the counter is saved, before
             // the tier checks.
             _gamemanager.BlockBreakUPgradessave();
-            // Only the first price tier the balance meets is entered. Inside it, the upgrade
-            // applies only if the counter equals that tier's level. With a balance that meets
-            // price [0], the branches for price [1] to [3] are never reached.
+            // Each price tier the balance meets is checked in turn. Inside it, the upgrade
+            // applies only if the counter equals that tier's level.
             if (_gamemanager.Lockets >= BlockbreakUpPrice[0])
             {
                 // Level 2 lights star 0, so the star index is always the level minus 2. For
@@ -55,10 +54,8 @@ public partial class Shop : MonoBehaviour
 
 
             }
-            else if (_gamemanager.Lockets >= BlockbreakUpPrice[1])
+            if (_gamemanager.Lockets >= BlockbreakUpPrice[1])
             {
-                // Level 3 is applied only when the balance is below price [0] but at least price
-                // [1].
                 if (BlockBreakupgrades == 3)
                 {
                     _playerController.Blockbreakupgrades();
@@ -71,10 +68,8 @@ public partial class Shop : MonoBehaviour
                 }
 
             }
-            else if (_gamemanager.Lockets >= BlockbreakUpPrice[2])
+            if (_gamemanager.Lockets >= BlockbreakUpPrice[2])
             {
-                // Level 4 is applied only when the balance is below prices [0] and [1] but at
-                // least price [2].
                 if (BlockBreakupgrades == 4)
                 {
                     _playerController.Blockbreakupgrades();
@@ -86,7 +81,7 @@ public partial class Shop : MonoBehaviour
                     return;
                 }
             }
-            else if (_gamemanager.Lockets >= BlockbreakUpPrice[3])
+            if (_gamemanager.Lockets >= BlockbreakUpPrice[3])
             {
                 // Level 5 is the last tier. There is no fifth price to show, so the label switches
                 // to MAX.

@@ -649,15 +649,15 @@ public partial class Shop : MonoBehaviour {
             PlayerPrefs.SetInt("Icon7", _Icon7 ? 1 : 0);
             PlayerPrefs.SetInt("Icon8", _Icon8 ? 1 : 0);
             PlayerPrefs.SetInt("Icon9", _Icon9 ? 1 : 0);
-            PlayerPrefs.SetInt("icon10", _icon10 ? 1 : 0);
-            PlayerPrefs.SetInt("icon11", _icon11 ? 1 : 0);
-            PlayerPrefs.SetInt("icon12", _icon12 ? 1 : 0);
-            PlayerPrefs.SetInt("icon13", _icon13 ? 1 : 0);
-            PlayerPrefs.SetInt("icon14", _icon14 ? 1 : 0);
-            PlayerPrefs.SetInt("icon15", _icon15 ? 1 : 0);
-            PlayerPrefs.SetInt("icon16", _icon16 ? 1 : 0);
-            PlayerPrefs.SetInt("icon17", _icon17 ? 1 : 0);
-            PlayerPrefs.SetInt("icon18", _icon18 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon10", _Icon10 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon11", _Icon11 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon12", _Icon12 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon13", _Icon13 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon14", _Icon14 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon15", _Icon15 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon16", _Icon16 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon17", _Icon17 ? 1 : 0);
+            PlayerPrefs.SetInt("Icon18", _Icon18 ? 1 : 0);
             PlayerPrefs.Save();
         }
 

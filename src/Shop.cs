@@ -754,7 +754,7 @@ public partial class Shop : MonoBehaviour
             return;
         }
 
-        if (_gamemanager.Lockets < BigUpPrice[0])
+        if (_gamemanager.Lockets < BigUpPrice[(int)BigMeupgrades - 1])
         {
             Debug.Log("not enough to upgrade bigme");
             return;
@@ -762,8 +762,8 @@ public partial class Shop : MonoBehaviour
 
         else
         {
-            // The level is raised and saved before any branch runs. The branch that matches then
-            // checks for the new value, from 2 to 5.
+            // The balance covers this level's price, so the level is raised and saved before the
+            // branch for the new value, from 2 to 5, charges it.
             BigMeupgrades++;
             PlayerPrefs.SetFloat("BigmeUpgradesSave", BigMeupgrades);
             _gamemanager.BigmeUPgradessave();
@@ -786,7 +786,7 @@ public partial class Shop : MonoBehaviour
                     return;
                 }
             }
-            else if (_gamemanager.Lockets >= BigUpPrice[1])
+            if (_gamemanager.Lockets >= BigUpPrice[1])
             {
 
                 if (BigMeupgrades == 3)
@@ -802,7 +802,7 @@ public partial class Shop : MonoBehaviour
                 }
 
             }
-            else if (_gamemanager.Lockets >= BigUpPrice[2])
+            if (_gamemanager.Lockets >= BigUpPrice[2])
             {
                 if (BigMeupgrades == 4)
                 {
@@ -817,7 +817,7 @@ public partial class Shop : MonoBehaviour
                 }
 
             }
-            else if (_gamemanager.Lockets >= BigUpPrice[3] && BigMeupgrades == 5)
+            if (_gamemanager.Lockets >= BigUpPrice[3] && BigMeupgrades == 5)
             {
                 _playerController.Bigmeupgrades();
                 BigmeStars[3].SetActive(true);
@@ -844,7 +844,7 @@ public partial class Shop : MonoBehaviour
             return;
         }
 
-        if (_gamemanager.Lockets < GunUpPrice[0])
+        if (_gamemanager.Lockets < GunUpPrice[(int)GunMeupgrades - 1])
         {
             Debug.Log("not enough to upgrade Gunme");
             return;
@@ -853,14 +853,13 @@ public partial class Shop : MonoBehaviour
         else
         {
 
-            // As in UpgradeBigme, the level is raised and saved first, and each branch below then
-            // checks for the value it now holds.
+            // As in UpgradeBigme, the balance covers this level's price, so the level is raised and
+            // saved first, and the branch below for the value it now holds charges it.
             GunMeupgrades++;
             PlayerPrefs.SetFloat("GunmeUpgradesSave", GunMeupgrades);
             _gamemanager.GunmeUPgradessave();
 
-            // A branch matches on both the held amount and the new level. The first price test
-            // that passes decides which level check is made.
+            // A branch matches on both the held amount and the new level.
             if (_gamemanager.Lockets >= GunUpPrice[0])
             {
                 if (GunMeupgrades == 2)
@@ -876,7 +875,7 @@ public partial class Shop : MonoBehaviour
                     return;
                 }
             }
-            else if (_gamemanager.Lockets >= GunUpPrice[1])
+            if (_gamemanager.Lockets >= GunUpPrice[1])
             {
 
                 if (GunMeupgrades == 3)
@@ -893,7 +892,7 @@ public partial class Shop : MonoBehaviour
 
 
             }
-            else if (_gamemanager.Lockets >= GunUpPrice[2])
+            if (_gamemanager.Lockets >= GunUpPrice[2])
             {
                 if (GunMeupgrades == 4)
                 {
@@ -912,7 +911,7 @@ public partial class Shop : MonoBehaviour
 
 
             }
-            else if (_gamemanager.Lockets >= GunUpPrice[3] && GunMeupgrades == 5)
+            if (_gamemanager.Lockets >= GunUpPrice[3] && GunMeupgrades == 5)
             {
                 _playerController.Gunmeupgrades();
                 GunmeStars[3].SetActive(true);
