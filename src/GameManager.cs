@@ -182,7 +182,7 @@ using UnityEngine.Audio;
 PlayerPrefs.GetFloat("SFXVolume", _SFX[0].volume + _SFX[1].volume + _SFX[2].volume + _SFX[3].volume + _SFX[4].volume + _SFX[5].volume + _SFX[6].volume);
 
 
-PlayerPrefs.GetFloat("MiniGwapLevels", MiniGwapLevel);
+MiniGwapLevel = PlayerPrefs.GetFloat("MiniGwapLevels", MiniGwapLevel);
 
 
 
@@ -403,7 +403,7 @@ StartColliders.SetActive(true);
                 CollectableCounterText.text = "" + BlocksDestroyed;
                 TimerText.text = "" + Timer;
 
-                if (BlocksDestroyed == 500 & Timer > 0)
+                if (BlocksDestroyed >= 500 & Timer > 0)
                 {
                     MiniGwap2GameComplete();
                     Debug.Log("LevelComplete minigwap2"); 
@@ -470,6 +470,7 @@ StartColliders.SetActive(true);
 
         public void EasyLevel () {
             
+            SceneManager.LoadScene("Easy", LoadSceneMode.Single);
             if (SceneManager.GetActiveScene() == SceneManager.GetSceneByName("Easy"))
             {
                 Debug.Log("Easy level is active");
@@ -480,6 +481,7 @@ StartColliders.SetActive(true);
             
         public void HardLevel () {
             
+            SceneManager.LoadScene("Hard", LoadSceneMode.Single);
             if (SceneManager.GetActiveScene() == SceneManager.GetSceneByName("Hard"))
             {
                 Debug.Log("Hard level is active");
@@ -590,6 +592,7 @@ StartColliders.SetActive(true);
             
         public void MiniGwap2GameComplete () {
             
+            if (LevelCompleted[0].activeSelf) return;
             LevelCompleted[0].SetActive(true);
             
             Time.timeScale = 0;
@@ -613,6 +616,7 @@ StartColliders.SetActive(true);
 
         public void MiniGwap3GameComplete () {
             
+            if (LevelCompleted[0].activeSelf) return;
             LevelCompleted[0].SetActive(true);
             
             Time.timeScale = 0;
@@ -920,7 +924,7 @@ StartColliders.SetActive(true);
             PlayerPrefs.SetFloat("GunMeUpgradesSave", GunMeupgrades);
             PlayerPrefs.SetFloat("BlockBreakUpgradesSave", BlockBreakupgrades);
 
-            if (LevelComplete >= 1)
+            if (LevelComplete >= 1 && SceneManager.GetActiveScene() == SceneManager.GetSceneByName("MiniGwap1"))
             {
                 MiniGwap1GameComplete();
 
@@ -1949,7 +1953,7 @@ StartColliders.SetActive(true);
         
         public void PlayGame () {
             
-            SceneManager.LoadScene("Level1", LoadSceneMode.Single);
+            SceneManager.LoadScene("Easy", LoadSceneMode.Single);
 
             StartMenu.SetActive(false);
 

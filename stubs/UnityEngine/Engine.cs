@@ -31,13 +31,15 @@ namespace UnityEngine
             SceneManager.Reset();
         }
 
-        /// <summary>Builds a scene: Awake reaches the new scripts once every object is made.</summary>
+        /// <summary>Builds a scene: Awake reaches the new scripts once every object is made, and
+        /// Start before anything else can reach them.</summary>
         internal static void Build(Action builder)
         {
             building = true;
             try { builder(); }
             finally { building = false; }
             foreach (var go in objects.ToList()) if (go.activeInHierarchy) AwakeObject(go);
+            RunStarts();
         }
 
         internal static void AwakeTree(GameObject root)
