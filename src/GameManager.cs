@@ -1942,12 +1942,14 @@ StartColliders.SetActive(true);
         public void CloseIAp()
         {
           
+            IAPMenu.SetActive(false);
 
         }
 
         public void ShowIAP()
         {
           
+            IAPMenu.SetActive(true);
 
         }
         

@@ -18,8 +18,12 @@ static class Game
         Environment.SetEnvironmentVariable("PLAYERLOG", Log);
     }
 
+    static long logStart;
+
     public static void Start(string scene)
     {
+        UnityEngine.Debug.Flush();
+        logStart = File.Exists(Log) ? new FileInfo(Log).Length : 0;
         File.Delete(prefs);
         UnityEngine.Random.InitState(1);
         Program.Start(scene);
@@ -45,10 +49,12 @@ static class Game
 
     public static PlayerController Player => Get<PlayerController>("Player");
 
+    /// <summary>What the game logged since the last Start.</summary>
     public static string LogText()
     {
         UnityEngine.Debug.Flush();
         using var stream = new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+        stream.Position = logStart;
         return new StreamReader(stream).ReadToEnd();
     }
 }
