@@ -1382,6 +1382,7 @@ StartColliders.SetActive(true);
         
         public void MinimeUPgradessave () {
 
+            MiniMeupgrades = _shopscript.MiniMeupgrades;
             _shopscript.UpdateShopMEnu();
 
             if (MiniMeupgrades >= 5)

@@ -629,6 +629,7 @@ public partial class Shop : MonoBehaviour
         {
 
             MiniMeupgrades = 2;
+            _gamemanager.MinimeUPgradessave();
             PlayerPrefs.SetFloat("MiniMeUpgradesSave", MiniMeupgrades);
             Debug.Log("upgrade = 2 an saved");
 

@@ -41,6 +41,19 @@ public class ShopAndMenuTests
         Assert.Equal(7f, Game.Player.BigMeSec);
     }
 
+    [Fact]
+    public void AnUpgradeBoughtDuringARunOutlivesTheCrash()
+    {
+        Game.Start("Easy");
+        Game.Run("click GameController Purchase40", "click Shop UpgradeMinime", "click GameController TimeToPlay", "frames 10");
+        Pools.Spawn("BlockLevel1", 0, -3);
+        Game.Run("frames 80");
+        Assert.True(Game.Manager.RestartMenu.activeSelf);
+        Game.Restart("Easy");
+        Assert.Equal(2, Game.Get<Shop>("Shop").MiniMeupgrades);
+        Assert.Equal("100", Game.Get<Shop>("Shop").Minimeprice.text);
+    }
+
     static int Worn() => Enumerable.Range(1, 18).Sum(n => PlayerPrefs.GetInt("Icon" + n));
 
     [Fact]
