@@ -251,8 +251,6 @@ namespace UnityEngine
             return new Coroutine();
         }
 
-        public void StopAllCoroutines() => routines.Clear();
-
         public static void print(object message) => Debug.Log(message);
     }
 

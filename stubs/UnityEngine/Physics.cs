@@ -34,7 +34,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Collider2D collider { get; internal set; }
-        public Transform transform => gameObject.transform;
     }
 
     internal static class Physics2D

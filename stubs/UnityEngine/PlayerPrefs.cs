@@ -47,12 +47,6 @@ namespace UnityEngine
             dirty = true;
         }
 
-        public static void DeleteAll()
-        {
-            Store.Clear();
-            dirty = true;
-        }
-
         public static void Save()
         {
             if (!dirty) return;
