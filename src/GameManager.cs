@@ -1053,6 +1053,7 @@ StartColliders.SetActive(true);
                     Time.timeScale = 0;
                    com.brirevio.ad.BrireVioAds.getInstance().loadInterstitialAds();
                     com.brirevio.ad.BrireVioAds.getInstance().interstitialAds();
+                   ExtraLife();
 
                  }
 
@@ -1141,6 +1142,7 @@ StartColliders.SetActive(true);
                     Time.timeScale = 0;
                    com.brirevio.ad.BrireVioAds.getInstance().loadInterstitialAds();
                     com.brirevio.ad.BrireVioAds.getInstance().interstitialAds();
+                   ExtraLife();
 
                  }
 

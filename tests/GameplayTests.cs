@@ -87,9 +87,9 @@ public class GameplayTests
         gm.score = 387;
         Game.Run("frames 1");
         Assert.Equal(3, gm.DifficultyLevel);
-        Assert.Equal(0f, Time.timeScale);
         Assert.Contains("SuperADManager.loadIns(com.unity3d.player.UnityPlayer.currentActivity)", Game.LogText());
         Assert.Contains("SuperADManager.Ins(com.unity3d.player.UnityPlayer.currentActivity)", Game.LogText());
+        AssertRunGoesOn(gm);   // ExtraLife after the level-3 interstitial
 
         gm.DifficultyLevel = 5;
         gm.score = gm.ScoreToNextLevel;
@@ -107,6 +107,18 @@ public class GameplayTests
         gm.score = 10;
         Game.Run("frames 1");
         Assert.Equal("2/30", gm.LevelUpText.text);
+        gm.score = gm.ScoreToNextLevel;
+        Game.Run("frames 1");
+        Assert.Equal(3, gm.DifficultyLevel);
+        AssertRunGoesOn(gm);
+    }
+
+    static void AssertRunGoesOn(GameManager gm)
+    {
+        Assert.Equal(1f, Time.timeScale);
+        float before = gm.score;
+        Game.Run("frames 50");
+        Assert.True(gm.score > before);
     }
 
     [Fact]
