@@ -2248,7 +2248,7 @@ StartColliders.SetActive(true);
 
                         if (SceneManager.GetActiveScene() == SceneManager.GetSceneByName("Menu"))
            {
-               MissionsButton.SetActive(false);
+               MissionsButton.SetActive(true);
 
            }
 

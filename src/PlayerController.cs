@@ -72,54 +72,6 @@ public class PlayerController : MonoBehaviour
         PlayerPrefs.GetFloat("MiniMeUpgradesSave", MiniMeupgrades);
         
      
-        //collect player icon bools
-       if(PlayerPrefs.HasKey("Icon1"))
-        {
-            _Icon1 = PlayerPrefs.GetInt("Icon1") == 1 ? true : false;
-           
-        }
-        
-        if (PlayerPrefs.HasKey("Icon2"))
-        {
-            _Icon2 = PlayerPrefs.GetInt("Icon2") == 1 ? true : false;
-            
-        }
-        if (PlayerPrefs.HasKey("Icon3"))
-        {
-            _Icon3 = PlayerPrefs.GetInt("Icon3") == 1 ? true : false;
-            
-        }
-        if (PlayerPrefs.HasKey("Icon4"))
-        {
-            _Icon4 = PlayerPrefs.GetInt("Icon4") == 1 ? true : false;
-            
-        }
-        if (PlayerPrefs.HasKey("Icon5"))
-        {
-            _Icon5 = PlayerPrefs.GetInt("Icon5") == 1 ? true : false;
-            
-        }
-        if (PlayerPrefs.HasKey("Icon6"))
-        {
-            _Icon6 = PlayerPrefs.GetInt("Icon6") == 1 ? true : false;
-            
-        }
-        if (PlayerPrefs.HasKey("Icon7"))
-        {
-            _Icon7 = PlayerPrefs.GetInt("Icon7") == 1 ? true : false;
-            
-        }
-        if (PlayerPrefs.HasKey("Icon8"))
-        {
-            _Icon8 = PlayerPrefs.GetInt("Icon8") == 1 ? true : false;
-            
-        }
-
-        if (PlayerPrefs.HasKey("Icon9"))
-        {
-            _Icon9 = PlayerPrefs.GetInt("Icon9") == 1 ? true : false;
-            
-        }
         Debug.Log(" _icons bools collected on start");
 //collect purchase bools
 PlayerPrefs.GetFloat("Icon1Purchase", Icon1);
@@ -1175,17 +1127,65 @@ PlayerPrefs.SetFloat("ActivePlayer", PlayerIconAmount);
        
        rend.enabled = true;
        MainPlayer.enabled = true;
-        PlayerIcons[0].SetActive(false);
+        for (int i = 0; i < 9; i++) PlayerIcons[i].SetActive(false);
         Debug.Log("imain player activate");
 }
 
 /// <summary>
-/// Sets the active skin. Flags are checked from 1 to 9 and the first true one wins, so a
-/// lower-numbered selected skin hides any higher one. When no flag is set, PlayerIconAmount and the
+/// Sets the active skin from the saved "IconN" flags. All nine icon looks go off, then flags are
+/// checked from 1 to 9 and the first true one shows. When no flag is set, PlayerIconAmount and the
 /// renderer are left unchanged.
 /// </summary>
 public void ChangeIcon()
 {
+        //collect player icon bools
+       if(PlayerPrefs.HasKey("Icon1"))
+        {
+            _Icon1 = PlayerPrefs.GetInt("Icon1") == 1 ? true : false;
+           
+        }
+        
+        if (PlayerPrefs.HasKey("Icon2"))
+        {
+            _Icon2 = PlayerPrefs.GetInt("Icon2") == 1 ? true : false;
+            
+        }
+        if (PlayerPrefs.HasKey("Icon3"))
+        {
+            _Icon3 = PlayerPrefs.GetInt("Icon3") == 1 ? true : false;
+            
+        }
+        if (PlayerPrefs.HasKey("Icon4"))
+        {
+            _Icon4 = PlayerPrefs.GetInt("Icon4") == 1 ? true : false;
+            
+        }
+        if (PlayerPrefs.HasKey("Icon5"))
+        {
+            _Icon5 = PlayerPrefs.GetInt("Icon5") == 1 ? true : false;
+            
+        }
+        if (PlayerPrefs.HasKey("Icon6"))
+        {
+            _Icon6 = PlayerPrefs.GetInt("Icon6") == 1 ? true : false;
+            
+        }
+        if (PlayerPrefs.HasKey("Icon7"))
+        {
+            _Icon7 = PlayerPrefs.GetInt("Icon7") == 1 ? true : false;
+            
+        }
+        if (PlayerPrefs.HasKey("Icon8"))
+        {
+            _Icon8 = PlayerPrefs.GetInt("Icon8") == 1 ? true : false;
+            
+        }
+
+        if (PlayerPrefs.HasKey("Icon9"))
+        {
+            _Icon9 = PlayerPrefs.GetInt("Icon9") == 1 ? true : false;
+            
+        }
 //collect purchase bools
 PlayerPrefs.GetFloat("Icon1Purchase", Icon1);
 PlayerPrefs.GetFloat("Icon2Purchase", Icon2);
@@ -1245,6 +1245,8 @@ else  if (Icon9 <= 1)
     Debug.Log("icon <= 9");
 }
 
+        // Every icon look goes off first, so only the worn one shows.
+        for (int i = 0; i < 9; i++) PlayerIcons[i].SetActive(false);
         //player 1
        if(_Icon1 == true)
         {
@@ -1267,9 +1269,6 @@ else  if (Icon9 <= 1)
         PlayerIconAmount = 2;
         PlayerPrefs.SetFloat("ActivePlayer", PlayerIconAmount);
         _shopscript.Icon2HasbeenBought();
-        // Only skin 2 also hides PlayerIcons[0]. The other branches leave the previously shown
-        // icons as they are.
-        PlayerIcons[0].SetActive(false);
             Debug.Log("icon 2 on");
         }
         //player 3

@@ -11,13 +11,6 @@ public partial class Shop : MonoBehaviour
     /// </summary>
     public void BuyIcon6()
     {
-        // This balance check runs before the ownership check, so it also applies when the icon is
-        // already owned.
-        if (_gamemanager.Lockets < PLayerIconPrice[5])
-        {
-            // When this returns, nothing changes: no prefs, visuals or active flags.
-            return;
-        }
         // Posseder l'art
         if (_icon6)
         {
@@ -98,6 +91,12 @@ public partial class Shop : MonoBehaviour
             // owned icon.
             return;
         }
+        // An owned icon was worn above, for free; too few lockets for a new one change nothing.
+        if (_gamemanager.Lockets < PLayerIconPrice[5])
+        {
+            // When this returns, nothing changes: no prefs, visuals or active flags.
+            return;
+        }
         //Pas posseder l'art
         if (_gamemanager.Lockets >= PLayerIconPrice[5])
         {
@@ -167,12 +166,6 @@ public partial class Shop : MonoBehaviour
     /// </summary>
     public void BuyIcon7()
     {
-        // The balance check also blocks re-selecting an owned icon seven when the balance is below
-        // its price.
-        if (_gamemanager.Lockets < PLayerIconPrice[6])
-        {
-            return;
-        }
         // Posseder l'art
         if (_icon7)
         {
@@ -236,6 +229,11 @@ public partial class Shop : MonoBehaviour
 
             _playerController.ChangeIcon();
             // The return skips the purchase branch for an already owned icon.
+            return;
+        }
+        // An owned icon was worn above, for free; too few lockets for a new one change nothing.
+        if (_gamemanager.Lockets < PLayerIconPrice[6])
+        {
             return;
         }
         //Pas posseder l'art
@@ -305,11 +303,6 @@ public partial class Shop : MonoBehaviour
     /// </summary>
     public void BuyIcon8()
     {
-        // This check also gates re-selecting an owned icon eight.
-        if (_gamemanager.Lockets < PLayerIconPrice[7])
-        {
-            return;
-        }
         // Posseder l'art
         if (_icon8)
         {
@@ -372,6 +365,11 @@ public partial class Shop : MonoBehaviour
 
             _playerController.ChangeIcon();
             // The return stops the buy branch from running for an owned icon.
+            return;
+        }
+        // An owned icon was worn above, for free; too few lockets for a new one change nothing.
+        if (_gamemanager.Lockets < PLayerIconPrice[7])
+        {
             return;
         }
         //Pas posseder l'art
@@ -441,11 +439,6 @@ public partial class Shop : MonoBehaviour
     /// </summary>
     public void BuyIcon9()
     {
-        // This check also applies when icon nine is already owned.
-        if (_gamemanager.Lockets < PLayerIconPrice[8])
-        {
-            return;
-        }
         // Posseder l'art
         if (_icon9)
         {
@@ -510,6 +503,11 @@ public partial class Shop : MonoBehaviour
 
             _playerController.ChangeIcon();
             // The return keeps an owned icon nine from reaching the buy branch.
+            return;
+        }
+        // An owned icon was worn above, for free; too few lockets for a new one change nothing.
+        if (_gamemanager.Lockets < PLayerIconPrice[8])
+        {
             return;
         }
         //Pas posseder l'art

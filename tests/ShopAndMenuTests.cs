@@ -54,6 +54,8 @@ public class ShopAndMenuTests
         Assert.Equal("100", Game.Get<Shop>("Shop").Minimeprice.text);
     }
 
+    static int[] Looks(PlayerController pc) => Enumerable.Range(0, pc.PlayerIcons.Length).Where(i => pc.PlayerIcons[i].activeSelf).ToArray();
+
     static int Worn() => Enumerable.Range(1, 18).Sum(n => PlayerPrefs.GetInt("Icon" + n));
 
     [Fact]
@@ -66,18 +68,29 @@ public class ShopAndMenuTests
         Game.Run("click Shop BuyIcon3");
         Assert.Equal(1500 - 150, Game.Manager.Lockets);
         Assert.True(shop._icon3 && shop._Icon3);
+        var pc = Game.Player;
+        Assert.Equal(new[] { 2 }, Looks(pc));
+        Game.Run("click Shop BuyIcon7");   // the player follows the shop in the same scene
+        Assert.Equal(1350 - 250, Game.Manager.Lockets);
+        Assert.Equal(new[] { 6 }, Looks(pc));
+        Assert.False(pc.rend.enabled || pc.MainPlayer.enabled);
+        Assert.Equal(7, PlayerPrefs.GetFloat("ActivePlayer"));
         Game.Run("click Shop BuyIcon10");
-        Assert.Equal(1350 - 300, Game.Manager.Lockets);
-        Assert.False(shop._Icon3);
-        Game.Run("click Shop BuyIcon3", "frames 1");   // owned: worn again for free
-        Assert.Equal(1050, Game.Manager.Lockets);
-        Assert.True(shop._Icon3 && !shop._Icon10);
+        Assert.Equal(1100 - 300, Game.Manager.Lockets);
+        Assert.False(shop._Icon7);
+        Game.Manager.Lockets = 200;
+        Game.Run("click Shop BuyIcon7");   // owned: worn for free, below its price of 250
+        Assert.True(shop._Icon7 && !shop._Icon10);
+        Assert.Equal(new[] { 6 }, Looks(pc));
+        Game.Run("click Shop BuyIcon3", "frames 1");
+        Assert.Equal(200, Game.Manager.Lockets);
+        Assert.True(shop._Icon3 && !shop._Icon7);
         Assert.Equal(1, Worn());
 
         Game.Restart("Menu");
         shop = Game.Get<Shop>("Shop");
-        var pc = Game.Player;
-        Assert.True(pc.PlayerIcons[2].activeSelf);
+        pc = Game.Player;
+        Assert.Equal(new[] { 2 }, Looks(pc));
         Assert.Equal(3, pc.PlayerIconAmount);
         Assert.False(pc.MainPlayer.enabled);
         Assert.False(shop.IconMoney[2].activeSelf || shop.IconMoney[9].activeSelf);
@@ -85,6 +98,9 @@ public class ShopAndMenuTests
         Assert.False(shop.IconBlackBG[2].activeSelf);   // owned and worn
         Assert.True(shop.IconBlackBG[9].activeSelf && shop.IconColourBG[9].activeSelf);   // owned
 
+        Game.Run("click Shop OriginalPlayer");
+        Assert.True(pc.rend.enabled && pc.MainPlayer.enabled);
+        Assert.Empty(Looks(pc));
         Game.Run("click Shop BuyIcon10", "click Shop OriginalPlayer", "frames 1");
         Assert.Equal(0, Worn());
         Game.Restart("Menu");
@@ -141,6 +157,8 @@ public class ShopAndMenuTests
     {
         Game.Start("Menu");
         var gm = Game.Manager;
+        Game.Run("click GameController PowerUpinfoScreen", "click GameController PowerUpinfoScreenClose");
+        Assert.True(!gm.PowerUpinfo.activeSelf && gm.MissionsButton.activeSelf);
         Game.Run("click GameController PowerUpinfoScreen", "click GameController PowerUpinfoScreenpage2", "click GameController PowerUpinfoScreenpage3");
         Assert.True(gm.PowerUpinfo3.activeSelf && !gm.PowerUpinfo2.activeSelf && !gm.PowerUpinfo.activeSelf && !gm.MissionsButton.activeSelf);
         Game.Run("click GameController PowerUpinfoScreenpage3Close");
