@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -66,6 +67,9 @@ public static class Program
             case "click":
                 var target = Find(words[1]);
                 if (target == null) return "no object " + words[1];
+                var store = Engine.Objects.Select(g => g.GetComponent<IAPButton>())
+                    .FirstOrDefault(b => b != null && b.target == target && b.onPurchaseComplete == words[2]);
+                if (store != null) return store.Purchase();
                 target.SendMessage(words[2], words.Count > 3 ? Argument(words[3]) : null);
                 return null;
             case "pause":

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using EZCameraShake;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -63,6 +64,13 @@ public static class Scenes
         gm.MiniMeLevel = 2; gm.GunMeLevel = 4; gm.BigMeLevel = 6; gm.BlockBreakerLevel = 8; gm.ScoreMultiplierLevel = 3;
         gm.Playerobject = player;
         captions._gameController = gm;
+
+        foreach (string handler in new[] { "Purchase40", "Purchase100", "Purchase250" })
+        {
+            var product = Make(handler, parent: canvas).AddComponent<IAPButton>();
+            product.target = controller;
+            product.onPurchaseComplete = handler;
+        }
 
         var shop = Make("Shop").AddComponent<Shop>();
         shop._gamemanager = gm;

@@ -47,7 +47,8 @@ public class AdAndPurchaseTests
         var gm = CrashWithLifeOn();
         Game.Run("click GameController LifehisBought", "frames 1");
         Assert.True(gm.LifeMenu.activeSelf);   // no lockets yet
-        Game.Run("click GameController Purchase40", "click GameController LifehisBought");
+        gm.Purchase40();
+        Game.Run("click GameController LifehisBought");
         Assert.Equal(150, gm.Lockets);
         Assert.Equal(150, PlayerPrefs.GetFloat("Lockets"));
         Assert.False(gm.LifeMenu.activeSelf);
@@ -102,17 +103,23 @@ public class AdAndPurchaseTests
     }
 
     [Fact]
-    public void PurchasesAddTheirLocketsAndTheStoreMenuOpensAndCloses()
+    public void PaidPurchasesAddTheirLocketsButTheStoreTakesNoPaymentAndTheStoreMenuOpensAndCloses()
     {
         Game.Start("Menu");
         var gm = Game.Manager;
-        Game.Run("click GameController Purchase40");
+        gm.Purchase40();
         Assert.Equal(200, gm.Lockets);
-        Game.Run("click GameController Purchase100");
+        gm.Purchase100();
         Assert.Equal(700, gm.Lockets);
-        Game.Run("click GameController Purchase250");
+        gm.Purchase250();
         Assert.Equal(2200, gm.Lockets);
         Assert.Equal(2200, PlayerPrefs.GetFloat("Lockets"));
+
+        foreach (string button in new[] { "Purchase40", "Purchase100", "Purchase250" })
+            Assert.Equal("store: " + button + " was not paid; this store takes no payment", Program.Run("click GameController " + button));
+        Assert.Equal(2200, gm.Lockets);
+        Assert.Equal(2200, PlayerPrefs.GetFloat("Lockets"));
+        Assert.Contains("store: Purchase250 was not paid", Game.LogText());
 
         Game.Run("click GameController ShowIAP");
         Assert.True(gm.IAPMenu.activeSelf);

@@ -16,7 +16,8 @@ public class ShopAndMenuTests
         Assert.Equal(1, shop.MiniMeupgrades);   // too few lockets
         Assert.False(shop.MinimeStars[0].activeSelf);
 
-        Game.Run("click GameController Purchase250", "click GameController Purchase40");   // 1700 lockets
+        Game.Manager.Purchase250();
+        Game.Manager.Purchase40();   // 1700 lockets
         for (int i = 0; i < 4; i++)
             Game.Run("click Shop UpgradeBigme", "click Shop UpgradeGunme");
         Game.Run("click Shop UpgradeBlockBreaker", "click Shop UpgradeBlockBreaker");
@@ -45,7 +46,8 @@ public class ShopAndMenuTests
     public void AnUpgradeBoughtDuringARunOutlivesTheCrash()
     {
         Game.Start("Easy");
-        Game.Run("click GameController Purchase40", "click Shop UpgradeMinime", "click GameController TimeToPlay", "frames 10");
+        Game.Manager.Purchase40();
+        Game.Run("click Shop UpgradeMinime", "click GameController TimeToPlay", "frames 10");
         Pools.Spawn("BlockLevel1", 0, -3);
         Game.Run("frames 80");
         Assert.True(Game.Manager.RestartMenu.activeSelf);
@@ -63,7 +65,8 @@ public class ShopAndMenuTests
     {
         Game.Start("Menu");
         var shop = Game.Get<Shop>("Shop");
-        Game.Run("click GameController Purchase250", "click Shop IConPrices");
+        Game.Manager.Purchase250();
+        Game.Run("click Shop IConPrices");
         Assert.Equal("150", shop.IconPricestext[2].text);
         Game.Run("click Shop BuyIcon3");
         Assert.Equal(1500 - 150, Game.Manager.Lockets);
@@ -218,7 +221,7 @@ public class ShopAndMenuTests
     {
         Game.Start("Menu");
         PlayerPrefs.SetFloat("HIGHSCORE", 123.7f);
-        Game.Run("click GameController Purchase40");
+        Game.Manager.Purchase40();
         Game.Restart("Menu");
         var gm = Game.Manager;
         Game.Run("frames 1");
