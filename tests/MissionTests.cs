@@ -128,6 +128,13 @@ public class MissionTests
         Assert.Equal(350, gm.Lockets);
         Assert.Equal(3, PlayerPrefs.GetFloat("MiniGwapLevels"));
 
+        // The slow motion's short fixed step outlives the mission; the next scene still plays at normal speed.
+        Game.Run("click GameController MainMenu", "frames 1", "click GameController EasyLevel", "frames 1", "click GameController TimeToPlay", "frames 1");
+        var block = Pools.Active("BlockLevel1")[0];
+        float y = block.transform.position.y;
+        Game.Run("frames 50");
+        Assert.Equal(y - 2f, block.transform.position.y, 1);
+
         Crash(Play("MiniGwap3"));
     }
 }

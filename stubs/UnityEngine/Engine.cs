@@ -89,13 +89,21 @@ namespace UnityEngine
             Time.BeginFrame();
             foreach (var action in nextFrame.ToList()) { nextFrame.Remove(action); action(); }
             RunStarts();
+            // Fixed steps of Time.fixedDeltaTime, as many as fit in the frame's scaled time; the
+            // rest is carried on. A rounding error neither skips nor doubles a step.
             if (Time.timeScale > 0)
             {
-                Time.inFixedStep = true;
-                ForEachScript(mb => Send(mb, "FixedUpdate"));
-                Physics2D.Step();
-                Time.inFixedStep = false;
-                RunStarts();
+                Time.fixedCarry += Time.deltaTime;
+                while (Time.fixedCarry >= Time.fixedDeltaTime * 0.999f)
+                {
+                    Time.fixedCarry -= Time.fixedDeltaTime;
+                    Time.inFixedStep = true;
+                    ForEachScript(mb => Send(mb, "FixedUpdate"));
+                    Physics2D.Step();
+                    Time.inFixedStep = false;
+                    RunStarts();
+                }
+                if (Time.fixedCarry < Time.fixedDeltaTime * 0.001f) Time.fixedCarry = 0;
             }
             ForEachScript(mb => Send(mb, "Update"));
             foreach (var go in objects.ToList())
@@ -145,6 +153,7 @@ namespace UnityEngine
     {
         static float scaledTime, fixedStep = Engine.FrameTime, frameDelta;
         internal static bool inFixedStep;
+        internal static float fixedCarry;
         public static float timeScale = 1f;
         public static float time => scaledTime;
         public static float deltaTime => inFixedStep ? fixedStep : frameDelta;
@@ -160,7 +169,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            scaledTime = frameDelta = 0;
+            scaledTime = frameDelta = fixedCarry = 0;
             fixedStep = Engine.FrameTime;
             timeScale = 1f;
             frameCount = 0;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Object, GameObject, Component, Behaviour, MonoBehaviour and
-// Transform, with the lifecycle that shared/design.md lists.
+// Transform, with Awake, Start and OnDisable at the times Unity sends them, and coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
