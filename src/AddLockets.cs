@@ -84,36 +84,35 @@ public class AddLockets : MonoBehaviour
             gameObject.SetActive(false);
             Debug.Log("bolt hit locket2");
 
-            // Difficulty bands add a bonus, e.g. level 7 adds 10, so a value of 20 scores 30.
-            // Above 30 adds nothing.
+            // Difficulty bands set the score, e.g. level 7 scores 10. Above 30 none is set.
             if (gameController.DifficultyLevel <= 5)
             {
-                scorevalue += 5;
+                scorevalue = 5;
                 Debug.Log("score is 30 level under 5");
             }
             else if (gameController.DifficultyLevel <= 10)
             {
-                scorevalue += 10;
+                scorevalue = 10;
                 Debug.Log("score is 50 level = 7");
             }
             else if (gameController.DifficultyLevel <= 15)
             {
-                scorevalue += 15;
+                scorevalue = 15;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 20)
             {
-                scorevalue += 20;
+                scorevalue = 20;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 25)
             {
-                scorevalue += 25;
+                scorevalue = 25;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 30)
             {
-                scorevalue += 30;
+                scorevalue = 30;
                 Debug.Log("score is 80 level over 15");
             }
             // UltimateCurrency pickups use their own effect and premium total, then return before

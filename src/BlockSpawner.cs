@@ -555,7 +555,7 @@ public class BlockSpawner : MonoBehaviour
             }
             else if (_gameControllers.DifficultyLevel <= 17)
             {
-                Timebetweenwaves = 0.055f;
+                Timebetweenwaves = 0.55f;
                 PowerupTimebetweenwaves = 8f;
                 Debug.Log("block spawn level <= 17");
             }

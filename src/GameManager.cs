@@ -1872,6 +1872,7 @@ StartColliders.SetActive(true);
 	{
 		
 		if(_ExtraLife == 1){
+			_ExtraLife++;
 			ExtraLife();
 		} else {
 			Lockets += 10;
@@ -2554,7 +2555,7 @@ StartColliders.SetActive(true);
 		public void PlayMission()
 		{
 
-				PlayerPrefs.GetFloat("MiniGwapLevels", MiniGwapLevel);
+				MiniGwapLevel = PlayerPrefs.GetFloat("MiniGwapLevels", MiniGwapLevel);
 				
 				PlayerPrefs.SetFloat("MiniGwapLevels", MiniGwapLevel);
 

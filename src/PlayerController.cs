@@ -69,7 +69,7 @@ public class PlayerController : MonoBehaviour
         //player collecting variables
         PlayerIconAmount = PlayerPrefs.GetFloat("ActivePlayer", PlayerIconAmount);
         //upgrade levels
-        PlayerPrefs.GetFloat("MiniMeUpgradesSave", MiniMeupgrades);
+        MiniMeupgrades = PlayerPrefs.GetFloat("MiniMeUpgradesSave", MiniMeupgrades);
         
      
         Debug.Log(" _icons bools collected on start");

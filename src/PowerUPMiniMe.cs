@@ -45,36 +45,36 @@ public class PowerUPMiniMe : MonoBehaviour
         {
             gameObject.SetActive(false);
 
-            // Adds 5 per band of five levels up to 30 onto scorevalue, so repeated pickups by one
-            // pooled instance keep rising.
+            // Sets scorevalue to 5 per band of five levels up to 30, so every pickup in a band
+            // awards the same.
             if(gameController.DifficultyLevel <= 5)
             {
-                scorevalue += 5;
+                scorevalue = 5;
                 Debug.Log("score is 30 level under 5" );
             }
             else if (gameController.DifficultyLevel <= 10)
             {
-                scorevalue += 10;
+                scorevalue = 10;
                 Debug.Log("score is 50 level = 7" );
             }
             else if (gameController.DifficultyLevel <= 15)
             {
-                scorevalue += 15;
+                scorevalue = 15;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 20)
             {
-                scorevalue += 20;
+                scorevalue = 20;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 25)
             {
-                scorevalue += 25;
+                scorevalue = 25;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 30)
             {
-                scorevalue += 30;
+                scorevalue = 30;
                 Debug.Log("score is 80 level over 15");
             }
 
@@ -106,7 +106,7 @@ public class PowerUPMiniMe : MonoBehaviour
     }
 
     /// <summary>
-    /// Collision counterpart with fixed awards: 30 under 5, 50 at 7, 80 over 15.
+    /// Collision counterpart with fixed awards: 30 under 5, 50 from 5 to 15, 80 over 15.
     /// </summary>
     void OnCollisionEnter2D(Collision2D coll)
     {
@@ -123,13 +123,12 @@ public class PowerUPMiniMe : MonoBehaviour
             gameObject.SetActive(false);
 
 
-            // Unmatched levels keep whatever scorevalue already holds.
             if (gameController.DifficultyLevel < 5)
             {
                 scorevalue = 30;
                 Debug.Log("score is 30 level under 5" );
             }
-            if (gameController.DifficultyLevel == 7)
+            if (gameController.DifficultyLevel >= 5 && gameController.DifficultyLevel <= 15)
             {
                 scorevalue = 50;
                 Debug.Log("score is 50 level = 7");

@@ -40,43 +40,43 @@ public class PowerUpBigMe : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
         
-        // Trigger path: the bonus is added to scorevalue, so each trigger pickup raises the score
-        // this instance gives next time, e.g. 0, 5, 10 at difficulty 3.
+        // Trigger path: scorevalue is set to the band's bonus, so each trigger pickup at
+        // difficulty 3 gives 5.
         if (other.tag == "Player")
         {
             gameObject.SetActive(false);
             gameObject.SetActive(false);
 
-            // Bands run up to 30; above 30 no bonus is added and the current scorevalue is awarded
+            // Bands run up to 30; above 30 none is set and the current scorevalue is awarded
             // unchanged.
             if (gameController.DifficultyLevel <= 5)
             {
-                scorevalue += 5;
+                scorevalue = 5;
                 Debug.Log("score is 30 level under 5");
             }
             else if (gameController.DifficultyLevel <= 10)
             {
-                scorevalue += 10;
+                scorevalue = 10;
                 Debug.Log("score is 50 level = 7");
             }
             else if (gameController.DifficultyLevel <= 15)
             {
-                scorevalue += 15;
+                scorevalue = 15;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 20)
             {
-                scorevalue += 20;
+                scorevalue = 20;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 25)
             {
-                scorevalue += 25;
+                scorevalue = 25;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 30)
             {
-                scorevalue += 30;
+                scorevalue = 30;
                 Debug.Log("score is 80 level over 15");
             }
 
@@ -110,7 +110,7 @@ public class PowerUpBigMe : MonoBehaviour
     }
 
     /// <summary>
-    /// Collision path uses fixed values, not the additive bands used by the trigger path.
+    /// Collision path uses fixed values, not the bands used by the trigger path.
     /// </summary>
     void OnCollisionEnter2D(Collision2D coll)
     {
@@ -128,14 +128,12 @@ public class PowerUpBigMe : MonoBehaviour
             gameObject.SetActive(false);
 
 
-            // Only levels under 5, exactly 7 and over 15 set a value; at 5, 6 and 8 to 15 the
-            // previous scorevalue is awarded.
             if (gameController.DifficultyLevel < 5)
             {
                 scorevalue = 30;
                 Debug.Log("score is 30 level under 5");
             }
-            if (gameController.DifficultyLevel == 7)
+            if (gameController.DifficultyLevel >= 5 && gameController.DifficultyLevel <= 15)
             {
                 scorevalue = 50;
                 Debug.Log("score is 50 level = 7");

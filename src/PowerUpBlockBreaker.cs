@@ -47,36 +47,36 @@ public class PowerUpBlockBreaker : MonoBehaviour
             gameController.BlockBreakerActivate();
             playerController.BlockBreakerActivated();
 
-            // Cumulative bonus: scorevalue grows by 5 to 30 on each trigger pickup; above 30
-            // nothing is added.
+            // Band bonus: scorevalue is set to 5 to 30 on each trigger pickup; above 30 it is
+            // left as it is.
             if (gameController.DifficultyLevel <= 5)
             {
-                scorevalue += 5;
+                scorevalue = 5;
                 Debug.Log("score is 30 level under 5");
             }
             else if (gameController.DifficultyLevel <= 10)
             {
-                scorevalue += 10;
+                scorevalue = 10;
                 Debug.Log("score is 50 level = 7");
             }
             else if (gameController.DifficultyLevel <= 15)
             {
-                scorevalue += 15;
+                scorevalue = 15;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 20)
             {
-                scorevalue += 20;
+                scorevalue = 20;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 25)
             {
-                scorevalue += 25;
+                scorevalue = 25;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 30)
             {
-                scorevalue += 30;
+                scorevalue = 30;
                 Debug.Log("score is 80 level over 15");
             }
 
@@ -104,7 +104,7 @@ public class PowerUpBlockBreaker : MonoBehaviour
     }
 
     /// <summary>
-    /// Collision pickup sets fixed values of 30, 50 or 80 instead of adding a bonus.
+    /// Collision pickup sets fixed values of 30, 50 or 80 instead of the band bonus.
     /// </summary>
     void OnCollisionEnter2D(Collision2D coll)
     {
@@ -123,13 +123,12 @@ public class PowerUpBlockBreaker : MonoBehaviour
             gameController.BlockBreakerActivate();
             playerController.BlockBreakerActivated();
 
-            // Levels 5, 6 and 8 to 15 match no branch, so the last scorevalue is reused.
             if (gameController.DifficultyLevel < 5)
             {
                 scorevalue = 30;
                 Debug.Log("score is 30 level under 5");
             }
-            if (gameController.DifficultyLevel == 7)
+            if (gameController.DifficultyLevel >= 5 && gameController.DifficultyLevel <= 15)
             {
                 scorevalue = 50;
                 Debug.Log("score is 50 level = 7");

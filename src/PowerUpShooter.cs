@@ -44,36 +44,35 @@ public class PowerUpShooter : MonoBehaviour
         {
             gameObject.SetActive(false);
 
-            // Each band adds its bonus to scorevalue, e.g. at level 12 two pickups give 15 then
-            // 30.
+            // Each band sets its bonus as scorevalue, e.g. at level 12 every pickup gives 15.
             if (gameController.DifficultyLevel <= 5)
             {
-                scorevalue += 5;
+                scorevalue = 5;
                 Debug.Log("score is 30 level under 5");
             }
             else if (gameController.DifficultyLevel <= 10)
             {
-                scorevalue += 10;
+                scorevalue = 10;
                 Debug.Log("score is 50 level = 7");
             }
             else if (gameController.DifficultyLevel <= 15)
             {
-                scorevalue += 15;
+                scorevalue = 15;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 20)
             {
-                scorevalue += 20;
+                scorevalue = 20;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 25)
             {
-                scorevalue += 25;
+                scorevalue = 25;
                 Debug.Log("score is 80 level over 15");
             }
             else if (gameController.DifficultyLevel <= 30)
             {
-                scorevalue += 30;
+                scorevalue = 30;
                 Debug.Log("score is 80 level over 15");
             }
 
@@ -105,8 +104,7 @@ public class PowerUpShooter : MonoBehaviour
     }
 
     /// <summary>
-    /// Collision path shows the gun info screen and uses fixed scores rather than the additive
-    /// bands.
+    /// Collision path shows the gun info screen and uses fixed scores rather than the bands.
     /// </summary>
     void OnCollisionEnter2D(Collision2D coll)
     {
@@ -123,13 +121,12 @@ public class PowerUpShooter : MonoBehaviour
 
             gameObject.SetActive(false);
 
-            // The checks are independent ifs; levels outside them award the previous scorevalue.
             if (gameController.DifficultyLevel < 5)
             {
                 scorevalue = 30;
                 Debug.Log("score is 30 level under 5");
             }
-            if (gameController.DifficultyLevel == 7)
+            if (gameController.DifficultyLevel >= 5 && gameController.DifficultyLevel <= 15)
             {
                 scorevalue = 50;
                 Debug.Log("score is 50 level = 7" );

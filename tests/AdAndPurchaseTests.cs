@@ -67,6 +67,9 @@ public class AdAndPurchaseTests
         Assert.Equal(1, Calls("video"));
         Assert.True(gm.NewLife && !gm.LifeMenu.activeSelf);
         Assert.Equal(0, gm.Lockets);
+        Game.Run("frames 250", "click GameController PlayAdtoGainCoins", "frames 2");   // a coin video after the life video
+        Assert.Equal(10, gm.Lockets);
+        Assert.False(gm.NewLife);
     }
 
     [Fact]

@@ -46,6 +46,12 @@ public class GameplayTests
         Game.Run("frames 200");   // past the locket (2 s) and power-up (5 s) timers
         Assert.Contains(Engine.Objects, g => g.name == "Lockets(Clone)");
         Assert.Contains(Engine.Objects, g => g.GetComponent<Block>() != null && g.tag == "PowerUp" && g.name.EndsWith("(Clone)"));
+
+        gm = StartRun("Hard");
+        gm.DifficultyLevel = 17;
+        gm.ScoreToNextLevel = 100000;
+        Game.Run("frames 1");
+        Assert.Equal(0.55f, Game.Get<BlockSpawner>("BlockSpawner").Timebetweenwaves);   // a row about every half second
     }
 
     [Fact]
@@ -156,19 +162,24 @@ public class GameplayTests
         Assert.Equal(1, gm.Lockets);
         Assert.Equal("1", gm.LocketText.text);
         Assert.Equal(1, PlayerPrefs.GetFloat("Lockets"));
-        Assert.InRange(gm.score - before, 15f, 15.5f);   // 10 + 5 at level 1, and 4 a second
+        Assert.InRange(gm.score - before, 5f, 5.5f);   // 5 at level 1, and 4 a second
         Assert.NotEmpty(Pools.Active("BasicExplosion"));
+        Game.Run("frames 1");
+        before = gm.score;
+        Assert.Same(locket, Pools.Spawn("Lockets", 0, -3));
+        Game.Run("frames 1");
+        Assert.InRange(gm.score - before, 5f, 5.5f);   // the same pooled locket scores the same
 
         Pools.Spawn("UltimateLocket", 0, -3);
         Game.Run("frames 1");
-        Assert.Equal(51, gm.Lockets);
+        Assert.Equal(52, gm.Lockets);
         Assert.NotEmpty(Pools.Active("UltimateLocketHit"));
 
         Pools.Spawn("Lockets", 0, -3).GetComponent<Collider2D>().isTrigger = false;
         Game.Run("frames 1");
         Assert.True(gm.Locketinfo.activeSelf);
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal(52, gm.Lockets);
+        Assert.Equal(53, gm.Lockets);
     }
 
     [Fact]
@@ -184,7 +195,7 @@ public class GameplayTests
         Assert.True(pc.MiniMe && pc.Powerupboarders[0].activeSelf && pc.MiniMeSprites[0].activeSelf);
         Assert.False(pc.rend.enabled || pc.MainPlayer.enabled);
         Assert.True(gm._SFX[0].isPlaying);
-        Assert.Equal(15, gm.score);
+        Assert.Equal(5, gm.score);   // level 1's band
         Assert.NotEqual(rest, camera.localPosition);
         var icon = Game.Get<PowerUpIcons>("PowerUpIcons").PowerUpIcon[0];
         Assert.True(icon.activeSelf);
@@ -195,8 +206,9 @@ public class GameplayTests
         Assert.True(pc.rend.enabled && pc.MainPlayer.enabled);
 
         pc.BlockBreakerDestroy = true;
-        Pools.Spawn("Minime", 0, -3);
+        Pools.Spawn("Minime", 0, -3);   // the same pooled pickup again
         Game.Run("frames 2");
+        Assert.Equal(10, gm.score);
         Pools.Spawn("Bigme", 0, -3);   // reaches the small look, a child with its own box
         Game.Run("frames 2");
         Assert.True(pc.BigMe && pc.BigMeSprites[0].activeSelf);
