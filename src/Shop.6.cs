@@ -191,6 +191,15 @@ public partial class Shop : MonoBehaviour {
         _Icon2 = false;
         _Icon1 = false;
         _Icon9 = false;
+        _Icon10 = false;
+        _Icon11 = false;
+        _Icon12 = false;
+        _Icon13 = false;
+        _Icon14 = false;
+        _Icon15 = false;
+        _Icon16 = false;
+        _Icon17 = false;
+        _Icon18 = false;
         // All eighteen selection keys are rewritten from the current field values and then flushed
         // together.
         PlayerPrefs.SetInt("Icon1", _Icon1 ? 1 : 0);

@@ -104,7 +104,7 @@ public class ShopAndMenuTests
         Game.Run("click Shop OriginalPlayer");
         Assert.True(pc.rend.enabled && pc.MainPlayer.enabled);
         Assert.Empty(Looks(pc));
-        Game.Run("click Shop BuyIcon10", "click Shop OriginalPlayer", "frames 1");
+        Game.Run("click Shop BuyIcon10", "click Shop OriginalPlayer");
         Assert.Equal(0, Worn());
         Game.Restart("Menu");
         Assert.False(Game.Get<Shop>("Shop")._Icon10);
