@@ -35,23 +35,25 @@ namespace com.brirevio.ad{
 		}
 
 		private void onPause(){
+			if (Application.platform != RuntimePlatform.Android) return;
 			Debug.Log ("onpause");
 			// The activity is fetched again on every call rather than stored.
-			AndroidJavaClass obj = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject activity = obj.GetStatic <AndroidJavaObject>("currentActivity");
+			using AndroidJavaClass obj = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+			using AndroidJavaObject activity = obj.GetStatic <AndroidJavaObject>("currentActivity");
 
-			AndroidJavaClass superAD = new AndroidJavaClass ("com.brirevio.superad.SuperADManager");
-			AndroidJavaObject install = superAD.CallStatic <AndroidJavaObject > ("getInstance");
+			using AndroidJavaClass superAD = new AndroidJavaClass ("com.brirevio.superad.SuperADManager");
+			using AndroidJavaObject install = superAD.CallStatic <AndroidJavaObject > ("getInstance");
 			install.Call ("onPause",activity);
 		}
 
 		private void onResume(){
+			if (Application.platform != RuntimePlatform.Android) return;
 			Debug.Log ("onresume");
-			AndroidJavaClass obj = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject activity = obj.GetStatic <AndroidJavaObject>("currentActivity");
+			using AndroidJavaClass obj = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+			using AndroidJavaObject activity = obj.GetStatic <AndroidJavaObject>("currentActivity");
 
-			AndroidJavaClass superAD = new AndroidJavaClass ("com.brirevio.superad.SuperADManager");
-			AndroidJavaObject install = superAD.CallStatic <AndroidJavaObject > ("getInstance");
+			using AndroidJavaClass superAD = new AndroidJavaClass ("com.brirevio.superad.SuperADManager");
+			using AndroidJavaObject install = superAD.CallStatic <AndroidJavaObject > ("getInstance");
 			install.Call ("onResume",activity);
 		}
       
