@@ -84,7 +84,7 @@ public class AddLockets : MonoBehaviour
             gameObject.SetActive(false);
             Debug.Log("bolt hit locket2");
 
-            // Difficulty bands set the score, e.g. level 7 scores 10. Above 30 none is set.
+            // Difficulty bands set scorevalue, e.g. 10 at level 7. Above 30 none is set.
             if (gameController.DifficultyLevel <= 5)
             {
                 scorevalue = 5;
