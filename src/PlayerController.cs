@@ -95,23 +95,22 @@ ChangeIcon();
     void FixedUpdate()
     {
         // Inside FixedUpdate, Time.deltaTime returns the fixed step. With speed 10 and a 0.02 s
-        // step, a full axis press moves 0.2 units per physics step. The "Horizontal" axis drives
-        // x, despite the variable name.
-        float VerticalSpeed = Input.GetAxisRaw("Horizontal") * Time.deltaTime * speed;
+        // step, a full axis press moves 0.2 units per physics step.
+        float HorizontalSpeed = Input.GetAxisRaw("Horizontal") * Time.deltaTime * speed;
         
-        float HorizontalSpeed = Input.GetAxisRaw("Vertical") * Time.deltaTime * speed;
+        float VerticalSpeed = Input.GetAxisRaw("Vertical") * Time.deltaTime * speed;
 
         // The target is built from the rigidbody's own position rather than transform.position, so
         // MovePosition interpolates from the physics pose.
-        Vector2 newWallPos = rb.position + Vector2.right * VerticalSpeed + Vector2.up * HorizontalSpeed;
+        Vector2 newPlayerPos = rb.position + Vector2.right * HorizontalSpeed + Vector2.up * VerticalSpeed;
     // X stays within [-MapWidth, MapWidth]. For example, MapWidth 2.5 keeps x between -2.5 and
     // 2.5.
-    newWallPos.x = Mathf.Clamp(newWallPos.x, -MapWidth, MapWidth);
+    newPlayerPos.x = Mathf.Clamp(newPlayerPos.x, -MapWidth, MapWidth);
     // MinLength is a distance below zero, not a coordinate, so it must be positive to sit under
     // the origin. For example, MinLength 4 and MaxLength 3 keep y in [-4, 3].
-    newWallPos.y = Mathf.Clamp(newWallPos.y, -MinLength, MaxLength);
+    newPlayerPos.y = Mathf.Clamp(newPlayerPos.y, -MinLength, MaxLength);
 //move the rocket
-    rb.MovePosition(newWallPos);
+    rb.MovePosition(newPlayerPos);
     }
     
     void Update()
