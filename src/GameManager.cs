@@ -1338,9 +1338,9 @@ StartColliders.SetActive(true);
         
         
 
-        public void Addlockets (int newLocketValue) {
+        public void SpendLockets (int price) {
             
-            Lockets -= newLocketValue;
+            Lockets -= price;
 
             PlayerPrefs.SetFloat("Lockets", Lockets);
 

@@ -104,15 +104,15 @@ public partial class Shop : MonoBehaviour
             // This repeats the check above. It only runs when Lockets equals or exceeds the price.
             if (_gamemanager.Lockets >= PLayerIconPrice[9])
             {
-                // Ownership is set and written to prefs before the price is passed to Addlockets.
+                // Ownership is set and written to prefs before the price is passed to SpendLockets.
                 // If that call throws, the icon stays marked owned.
                 mainplayerisactive = false;
                 _icon10 = true;
                 PlayerPrefs.SetInt("icon10", _icon10 ? 1 : 0);
 
-                // The price from slot 9 is passed to _gamemanager.Addlockets once per purchase.
+                // The price from slot 9 is passed to _gamemanager.SpendLockets once per purchase.
                 // Re-selecting an owned icon never reaches this call.
-                _gamemanager.Addlockets(PLayerIconPrice[9]);
+                _gamemanager.SpendLockets(PLayerIconPrice[9]);
                 IconColourBG[9].SetActive(true);
                 IconBlackBG[9].SetActive(false);
                 outlines[9].enabled = false;
@@ -266,9 +266,9 @@ public partial class Shop : MonoBehaviour
                 _icon11 = true;
                 PlayerPrefs.SetInt("icon11", _icon11 ? 1 : 0);
 
-                // Slot 10 of PLayerIconPrice is the price of icon 11. It is passed to Addlockets
+                // Slot 10 of PLayerIconPrice is the price of icon 11. It is passed to SpendLockets
                 // after ownership is saved.
-                _gamemanager.Addlockets(PLayerIconPrice[10]);
+                _gamemanager.SpendLockets(PLayerIconPrice[10]);
                 IconColourBG[10].SetActive(true);
                 IconBlackBG[10].SetActive(false);
                 outlines[10].enabled = false;
@@ -417,7 +417,7 @@ public partial class Shop : MonoBehaviour
                 PlayerPrefs.SetInt("icon12", _icon12 ? 1 : 0);
                 // Ownership is written to prefs before this call, so an exception here still
                 // leaves icon 12 marked owned.
-                _gamemanager.Addlockets(PLayerIconPrice[11]);
+                _gamemanager.SpendLockets(PLayerIconPrice[11]);
                 IconColourBG[11].SetActive(true);
                 IconBlackBG[11].SetActive(false);
                 outlines[11].enabled = false;
@@ -562,8 +562,8 @@ public partial class Shop : MonoBehaviour
                 mainplayerisactive = false;
                 _icon13 = true;
                 PlayerPrefs.SetInt("icon13", _icon13 ? 1 : 0);
-                // The slot 12 price is passed to Addlockets once, only on a first purchase.
-                _gamemanager.Addlockets(PLayerIconPrice[12]);
+                // The slot 12 price is passed to SpendLockets once, only on a first purchase.
+                _gamemanager.SpendLockets(PLayerIconPrice[12]);
                 IconColourBG[12].SetActive(true);
                 IconBlackBG[12].SetActive(false);
                 outlines[12].enabled = false;

@@ -99,7 +99,7 @@ public partial class Shop : MonoBehaviour
                 _icon14 = true;
                 PlayerPrefs.SetInt("icon14", _icon14 ? 1 : 0);
                 // Called with the price at index 13, the same slot that is checked just above.
-                _gamemanager.Addlockets(PLayerIconPrice[13]);
+                _gamemanager.SpendLockets(PLayerIconPrice[13]);
                 IconColourBG[13].SetActive(true);
                 IconBlackBG[13].SetActive(false);
                 outlines[13].enabled = false;
@@ -232,7 +232,7 @@ public partial class Shop : MonoBehaviour
                 mainplayerisactive = false;
                 _icon15 = true;
                 PlayerPrefs.SetInt("icon15", _icon15 ? 1 : 0);
-                _gamemanager.Addlockets(PLayerIconPrice[14]);
+                _gamemanager.SpendLockets(PLayerIconPrice[14]);
                 IconColourBG[14].SetActive(true);
                 IconBlackBG[14].SetActive(false);
                 outlines[14].enabled = false;
@@ -364,7 +364,7 @@ public partial class Shop : MonoBehaviour
                 mainplayerisactive = false;
                 _icon16 = true;
                 PlayerPrefs.SetInt("icon16", _icon16 ? 1 : 0);
-                _gamemanager.Addlockets(PLayerIconPrice[15]);
+                _gamemanager.SpendLockets(PLayerIconPrice[15]);
                 IconColourBG[15].SetActive(true);
                 IconBlackBG[15].SetActive(false);
                 outlines[15].enabled = false;
@@ -496,7 +496,7 @@ public partial class Shop : MonoBehaviour
                 mainplayerisactive = false;
                 _icon17 = true;
                 PlayerPrefs.SetInt("icon17", _icon17 ? 1 : 0);
-                _gamemanager.Addlockets(PLayerIconPrice[16]);
+                _gamemanager.SpendLockets(PLayerIconPrice[16]);
                 IconColourBG[16].SetActive(true);
                 IconBlackBG[16].SetActive(false);
                 outlines[16].enabled = false;

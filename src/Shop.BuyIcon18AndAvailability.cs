@@ -16,7 +16,7 @@ public partial class Shop : MonoBehaviour {
 
     /// <summary>
     /// Button handler for slot 18. If the icon is already owned it is only equipped and nothing is
-    /// charged. Otherwise the balance is checked, the price is passed to Addlockets, and the icon
+    /// charged. Otherwise the balance is checked, the price is passed to SpendLockets, and the icon
     /// is marked owned and equipped in one step.
     /// </summary>
     public void BuyIcon18() {
@@ -108,7 +108,7 @@ public partial class Shop : MonoBehaviour {
 
 
                 // Receives the raw price for slot 18, which is index 17.
-                _gamemanager.Addlockets(PLayerIconPrice[17]);
+                _gamemanager.SpendLockets(PLayerIconPrice[17]);
 
                 IconColourBG[17].SetActive(true);
                 IconBlackBG[17].SetActive(false);

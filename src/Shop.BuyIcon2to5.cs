@@ -79,7 +79,7 @@ public partial class Shop : MonoBehaviour
             PlayerPrefs.SetInt("icon2", _icon2 ? 1 : 0);
             // Only the purchase path calls this with the price of slot 2. The reselect path never
             // does.
-            _gamemanager.Addlockets(PLayerIconPrice[1]);
+            _gamemanager.SpendLockets(PLayerIconPrice[1]);
             IconColourBG[1].SetActive(true);
             IconBlackBG[1].SetActive(false);
             outlines[1].enabled = false;
@@ -167,7 +167,7 @@ public partial class Shop : MonoBehaviour
             // Marks icon 3 as owned before charging, so later clicks reselect it for free.
             PlayerPrefs.SetInt("icon3", _icon3 ? 1 : 0);
             // Uses price index 2 for slot 3. It runs only on this purchase path.
-            _gamemanager.Addlockets(PLayerIconPrice[2]);
+            _gamemanager.SpendLockets(PLayerIconPrice[2]);
             IconColourBG[2].SetActive(true);
             IconBlackBG[2].SetActive(false);
             outlines[2].enabled = false;
@@ -252,7 +252,7 @@ public partial class Shop : MonoBehaviour
             // Ownership is saved before the coin call, so the next click goes to the owned branch.
             PlayerPrefs.SetInt("icon4", _icon4 ? 1 : 0);
             // Uses price index 3 for slot 4.
-            _gamemanager.Addlockets(PLayerIconPrice[3]);
+            _gamemanager.SpendLockets(PLayerIconPrice[3]);
             IconColourBG[3].SetActive(true);
             IconBlackBG[3].SetActive(false);
             outlines[3].enabled = false;
@@ -337,7 +337,7 @@ public partial class Shop : MonoBehaviour
             // Ownership is saved before the coin call.
             PlayerPrefs.SetInt("icon5", _icon5 ? 1 : 0);
             // Uses price index 4 for slot 5.
-            _gamemanager.Addlockets(PLayerIconPrice[4]);
+            _gamemanager.SpendLockets(PLayerIconPrice[4]);
             IconColourBG[4].SetActive(true);
             IconBlackBG[4].SetActive(false);
             outlines[4].enabled = false;

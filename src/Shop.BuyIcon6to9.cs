@@ -101,12 +101,12 @@ public partial class Shop : MonoBehaviour
         if (_gamemanager.Lockets >= PLayerIconPrice[5])
         {
             mainplayerisactive = false;
-            // Ownership is set and persisted before Addlockets is called with the price.
+            // Ownership is set and persisted before SpendLockets is called with the price.
             _icon6 = true;
             PlayerPrefs.SetInt("icon6", _icon6 ? 1 : 0);
-            // Addlockets gets the positive price. How the balance changes is decided inside that
+            // SpendLockets gets the positive price. How the balance changes is decided inside that
             // method.
-            _gamemanager.Addlockets(PLayerIconPrice[5]);
+            _gamemanager.SpendLockets(PLayerIconPrice[5]);
             IconColourBG[5].SetActive(true);
             IconBlackBG[5].SetActive(false);
             outlines[5].enabled = false;
@@ -242,8 +242,8 @@ public partial class Shop : MonoBehaviour
             mainplayerisactive = false;
             _icon7 = true;
             PlayerPrefs.SetInt("icon7", _icon7 ? 1 : 0);
-            // The price at index 6 is passed to Addlockets only in this not-yet-owned branch.
-            _gamemanager.Addlockets(PLayerIconPrice[6]);
+            // The price at index 6 is passed to SpendLockets only in this not-yet-owned branch.
+            _gamemanager.SpendLockets(PLayerIconPrice[6]);
             IconColourBG[6].SetActive(true);
             IconBlackBG[6].SetActive(false);
             outlines[6].enabled = false;
@@ -378,8 +378,8 @@ public partial class Shop : MonoBehaviour
             mainplayerisactive = false;
             _icon8 = true;
             PlayerPrefs.SetInt("icon8", _icon8 ? 1 : 0);
-            // Addlockets gets the index 7 price only on first purchase.
-            _gamemanager.Addlockets(PLayerIconPrice[7]);
+            // SpendLockets gets the index 7 price only on first purchase.
+            _gamemanager.SpendLockets(PLayerIconPrice[7]);
             IconColourBG[7].SetActive(true);
             IconBlackBG[7].SetActive(false);
             outlines[7].enabled = false;
@@ -516,8 +516,8 @@ public partial class Shop : MonoBehaviour
             mainplayerisactive = false;
             _icon9 = true;
             PlayerPrefs.SetInt("icon9", _icon9 ? 1 : 0);
-            // The index 8 price goes to Addlockets only on first purchase.
-            _gamemanager.Addlockets(PLayerIconPrice[8]);
+            // The index 8 price goes to SpendLockets only on first purchase.
+            _gamemanager.SpendLockets(PLayerIconPrice[8]);
             IconColourBG[8].SetActive(true);
             IconBlackBG[8].SetActive(false);
             outlines[8].enabled = false;

@@ -39,9 +39,9 @@ public partial class Shop : MonoBehaviour
                 {
                     _playerController.Blockbreakupgrades();
                     BlockbreakStars[0].SetActive(true);
-                    // The tier's price is passed to Addlockets. The currency change comes from
+                    // The tier's price is passed to SpendLockets. The currency change comes from
                     // that call, not from this class.
-                    _gamemanager.Addlockets(BlockbreakUpPrice[0]);
+                    _gamemanager.SpendLockets(BlockbreakUpPrice[0]);
                     // The label now shows the next tier's price, so after level 2 it reads
                     // BlockbreakUpPrice[1].
                     Blockbreakprice.text = "" + BlockbreakUpPrice[1];
@@ -60,7 +60,7 @@ public partial class Shop : MonoBehaviour
                 {
                     _playerController.Blockbreakupgrades();
                     BlockbreakStars[1].SetActive(true);
-                    _gamemanager.Addlockets(BlockbreakUpPrice[1]);
+                    _gamemanager.SpendLockets(BlockbreakUpPrice[1]);
                     Blockbreakprice.text = "" + BlockbreakUpPrice[2];
                     Debug.Log("upgrade2");
                     PlayerPrefs.SetFloat("BlockbreakUpgradesSave", BlockBreakupgrades);
@@ -74,7 +74,7 @@ public partial class Shop : MonoBehaviour
                 {
                     _playerController.Blockbreakupgrades();
                     BlockbreakStars[2].SetActive(true);
-                    _gamemanager.Addlockets(BlockbreakUpPrice[2]);
+                    _gamemanager.SpendLockets(BlockbreakUpPrice[2]);
                     Blockbreakprice.text = "" + BlockbreakUpPrice[3];
                     Debug.Log("upgrade3");
                     PlayerPrefs.SetFloat("BlockbreakUpgradesSave", BlockBreakupgrades);
@@ -89,7 +89,7 @@ public partial class Shop : MonoBehaviour
                 {
                     _playerController.Blockbreakupgrades();
                     BlockbreakStars[3].SetActive(true);
-                    _gamemanager.Addlockets(BlockbreakUpPrice[3]);
+                    _gamemanager.SpendLockets(BlockbreakUpPrice[3]);
                     Blockbreakprice.text = "MAX";
                     Debug.Log("upgrade4");
                     PlayerPrefs.SetFloat("BlockbreakUpgradesSave", BlockBreakupgrades);
@@ -705,11 +705,11 @@ public partial class Shop : MonoBehaviour
         if (_gamemanager.Lockets >= PLayerIconPrice[0])
         {
             mainplayerisactive = false;
-            // Ownership is set and saved before the price is passed to Addlockets. The remaining
+            // Ownership is set and saved before the price is passed to SpendLockets. The remaining
             // steps match the already-owned path above.
             _icon1 = true;
             PlayerPrefs.SetInt("icon1", _icon1 ? 1 : 0);
-            _gamemanager.Addlockets(PLayerIconPrice[0]);
+            _gamemanager.SpendLockets(PLayerIconPrice[0]);
             IconColourBG[0].SetActive(true);
             IconBlackBG[0].SetActive(false);
             outlines[0].enabled = false;

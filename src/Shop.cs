@@ -641,7 +641,7 @@ public partial class Shop : MonoBehaviour
                 MinimeStars[0].SetActive(true);
 
 
-                _gamemanager.Addlockets(MiniUpPrice[0]);
+                _gamemanager.SpendLockets(MiniUpPrice[0]);
                 // The price text moves to the next entry: at level L the text shows
                 // MiniUpPrice[L-1], and at level 5 it shows "MAX".
                 Minimeprice.text = "" + MiniUpPrice[1];
@@ -672,7 +672,7 @@ public partial class Shop : MonoBehaviour
                 _playerController.Minimeupgrades();
                 MinimeStars[1].SetActive(true);
 
-                _gamemanager.Addlockets(MiniUpPrice[1]);
+                _gamemanager.SpendLockets(MiniUpPrice[1]);
                 Minimeprice.text = "" + MiniUpPrice[2];
                 PlayerPrefs.SetFloat("MiniMeshopUpgrades", MiniMeupgrades);
                 Debug.Log("upgrade2");
@@ -698,7 +698,7 @@ public partial class Shop : MonoBehaviour
                 _playerController.Minimeupgrades();
                 MinimeStars[2].SetActive(true);
 
-                _gamemanager.Addlockets(MiniUpPrice[2]);
+                _gamemanager.SpendLockets(MiniUpPrice[2]);
                 Minimeprice.text = "" + MiniUpPrice[3];
                 Debug.Log("upgrade3");
                 return;
@@ -722,7 +722,7 @@ public partial class Shop : MonoBehaviour
                 _playerController.Minimeupgrades();
                 MinimeStars[3].SetActive(true);
 
-                _gamemanager.Addlockets(MiniUpPrice[3]);
+                _gamemanager.SpendLockets(MiniUpPrice[3]);
                 // At level 5 no price entry is left to show, so the text is fixed to "MAX",
                 // matching what UpdateShopMEnu shows for that level.
                 Minimeprice.text = "MAX";
@@ -780,7 +780,7 @@ public partial class Shop : MonoBehaviour
                     BigmeStars[0].SetActive(true);
 
 
-                    _gamemanager.Addlockets(BigUpPrice[0]);
+                    _gamemanager.SpendLockets(BigUpPrice[0]);
                     Bigmeprice.text = "" + BigUpPrice[1];
                     PlayerPrefs.SetFloat("BigmeUpgradesSave", BigMeupgrades);
                     Debug.Log("upgrade1");
@@ -795,7 +795,7 @@ public partial class Shop : MonoBehaviour
                     _playerController.Bigmeupgrades();
                     BigmeStars[1].SetActive(true);
 
-                    _gamemanager.Addlockets(BigUpPrice[1]);
+                    _gamemanager.SpendLockets(BigUpPrice[1]);
                     Bigmeprice.text = "" + BigUpPrice[2];
                     PlayerPrefs.SetFloat("BigmeUpgradesSave", BigMeupgrades);
                     Debug.Log("upgrade2");
@@ -810,7 +810,7 @@ public partial class Shop : MonoBehaviour
                     _playerController.Bigmeupgrades();
                     BigmeStars[2].SetActive(true);
 
-                    _gamemanager.Addlockets(BigUpPrice[2]);
+                    _gamemanager.SpendLockets(BigUpPrice[2]);
                     Bigmeprice.text = "" + BigUpPrice[3];
                     PlayerPrefs.SetFloat("BigmeUpgradesSave", BigMeupgrades);
                     Debug.Log("upgrade3");
@@ -823,7 +823,7 @@ public partial class Shop : MonoBehaviour
                 _playerController.Bigmeupgrades();
                 BigmeStars[3].SetActive(true);
 
-                _gamemanager.Addlockets(BigUpPrice[3]);
+                _gamemanager.SpendLockets(BigUpPrice[3]);
                 Bigmeprice.text = "MAX";
                 PlayerPrefs.SetFloat("BigmeUpgradesSave", BigMeupgrades);
                 Debug.Log("upgrade4");
@@ -869,7 +869,7 @@ public partial class Shop : MonoBehaviour
                     GunmeStars[0].SetActive(true);
 
 
-                    _gamemanager.Addlockets(GunUpPrice[0]);
+                    _gamemanager.SpendLockets(GunUpPrice[0]);
                     Gunmeprice.text = "" + GunUpPrice[1];
                     Debug.Log("upgrade1");
                     PlayerPrefs.SetFloat("GunmeUpgradesSave", GunMeupgrades);
@@ -884,7 +884,7 @@ public partial class Shop : MonoBehaviour
                     _playerController.Gunmeupgrades();
                     GunmeStars[1].SetActive(true);
 
-                    _gamemanager.Addlockets(GunUpPrice[1]);
+                    _gamemanager.SpendLockets(GunUpPrice[1]);
                     Gunmeprice.text = "" + GunUpPrice[2];
                     PlayerPrefs.SetFloat("GunmeUpgradesSave", GunMeupgrades);
                     Debug.Log("upgrade2");
@@ -901,7 +901,7 @@ public partial class Shop : MonoBehaviour
                     _playerController.Gunmeupgrades();
                     GunmeStars[2].SetActive(true);
 
-                    _gamemanager.Addlockets(GunUpPrice[2]);
+                    _gamemanager.SpendLockets(GunUpPrice[2]);
                     Gunmeprice.text = "" + GunUpPrice[3];
 
                     PlayerPrefs.SetFloat("GunmeUpgradesSave", GunMeupgrades);
@@ -917,7 +917,7 @@ public partial class Shop : MonoBehaviour
                 _playerController.Gunmeupgrades();
                 GunmeStars[3].SetActive(true);
 
-                _gamemanager.Addlockets(GunUpPrice[3]);
+                _gamemanager.SpendLockets(GunUpPrice[3]);
                 Gunmeprice.text = "MAX";
                 Debug.Log("upgrade4");
                 PlayerPrefs.SetFloat("GunmeUpgradesSave", GunMeupgrades);
